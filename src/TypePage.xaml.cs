@@ -36,6 +36,7 @@ namespace PenCS_UWP_for_Windows_8
                 {
                     // FormatRtf keeps the formatting; SaveAsTxt writes the same document without
                     // it.
+                    stream.Size = 0;
                     Editor.Document.SaveToStream(TextGetOptions.FormatRtf, stream);
                 }
             }
@@ -73,6 +74,7 @@ namespace PenCS_UWP_for_Windows_8
                 using (IRandomAccessStream stream = await file.OpenAsync(FileAccessMode.ReadWrite))
                 {
                     // TextGetOptions.None writes only the text, dropping all character formatting.
+                    stream.Size = 0;
                     Editor.Document.SaveToStream(TextGetOptions.None, stream);
                 }
             }
