@@ -27,7 +27,7 @@ namespace PenCS_UWP_for_Windows_8
 
         private async void Website_Click(object sender, RoutedEventArgs e)
         {
-            bool success = await Launcher.LaunchUriAsync(new Uri("https://pen-vendor.example"));
+            await Launcher.LaunchUriAsync(new Uri("https://pen-vendor.example"));
         }
 
 

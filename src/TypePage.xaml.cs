@@ -255,8 +255,7 @@ namespace PenCS_UWP_for_Windows_8
             // parsed double is narrowed.
             if (double.TryParse(item.Text, out taille))
             {
-                float d = (float)taille;
-                Editor.Document.Selection.CharacterFormat.Size = d;
+                Editor.Document.Selection.CharacterFormat.Size = (float)taille;
             }
         }
     }
