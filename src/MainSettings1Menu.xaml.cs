@@ -36,13 +36,13 @@ namespace PenCS_UWP_for_Windows_8
         // show about pop up stating versions okay
         private async void About_Click(object sender, RoutedEventArgs e)
         {
-            MessageDialog messa = new MessageDialog("PenCS UWP for Windows 8" + "\nVersion 2.7.0 BETA" + "\nDeveloped by Example Software" + "\n© 2025-2026 All rights reserved", "About");
-            messa.Commands.Add(new UICommand("Close"));
+            MessageDialog dialog = new MessageDialog("PenCS UWP for Windows 8" + "\nVersion 2.7.0 BETA" + "\nDeveloped by Example Software" + "\n© 2025-2026 All rights reserved", "About");
+            dialog.Commands.Add(new UICommand("Close"));
             // Default and Cancel both point at the only command, so Enter and Escape each close
             // the dialog just as "Close" does.
-            messa.DefaultCommandIndex = 0;
-            messa.CancelCommandIndex = 0;
-            await messa.ShowAsync();
+            dialog.DefaultCommandIndex = 0;
+            dialog.CancelCommandIndex = 0;
+            await dialog.ShowAsync();
         }
 
 
